@@ -216,7 +216,7 @@ const int PropCount = 7;
                 NumberHandling = default,
                 PropertyName = "Enabled",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("Enabled", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(bool), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("Enabled", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(bool), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[0] = JsonMetadataServices.CreatePropertyInfo<bool>(options, info0);
@@ -236,7 +236,7 @@ const int PropCount = 7;
                 NumberHandling = default,
                 PropertyName = "Path",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("Path", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(string), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("Path", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(string), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[1] = JsonMetadataServices.CreatePropertyInfo<string>(options, info1);
@@ -258,7 +258,7 @@ const int PropCount = 7;
                 NumberHandling = default,
                 PropertyName = "RollingInterval",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("RollingInterval", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(global::Serilog.RollingInterval), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("RollingInterval", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(global::Serilog.RollingInterval), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[2] = JsonMetadataServices.CreatePropertyInfo<global::Serilog.RollingInterval>(options, info2);
@@ -278,7 +278,7 @@ const int PropCount = 7;
                 NumberHandling = default,
                 PropertyName = "FileSizeLimitBytes",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("FileSizeLimitBytes", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(long), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("FileSizeLimitBytes", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(long), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[3] = JsonMetadataServices.CreatePropertyInfo<long>(options, info3);
@@ -298,7 +298,7 @@ const int PropCount = 7;
                 NumberHandling = default,
                 PropertyName = "RetainedFileCountLimit",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("RetainedFileCountLimit", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(int), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("RetainedFileCountLimit", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(int), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[4] = JsonMetadataServices.CreatePropertyInfo<int>(options, info4);
@@ -318,7 +318,7 @@ const int PropCount = 7;
                 NumberHandling = default,
                 PropertyName = "RetainedFileTimeLimit",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("RetainedFileTimeLimit", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(global::System.TimeSpan), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("RetainedFileTimeLimit", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(global::System.TimeSpan), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[5] = JsonMetadataServices.CreatePropertyInfo<global::System.TimeSpan>(options, info5);
@@ -338,7 +338,7 @@ const int PropCount = 7;
                 NumberHandling = default,
                 PropertyName = "OutputTemplate",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("OutputTemplate", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(string), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.FileLoggingOptions).GetProperty("OutputTemplate", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(string), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[6] = JsonMetadataServices.CreatePropertyInfo<string>(options, info6);
@@ -427,7 +427,7 @@ const int PropCount = 2;
                 NumberHandling = default,
                 PropertyName = "LogLevel",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.LoggingSettings).GetProperty("LogLevel", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(Dictionary<string, global::Microsoft.Extensions.Logging.LogLevel>), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.LoggingSettings).GetProperty("LogLevel", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(Dictionary<string, global::Microsoft.Extensions.Logging.LogLevel>), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[0] = JsonMetadataServices.CreatePropertyInfo<Dictionary<string, global::Microsoft.Extensions.Logging.LogLevel>>(options, info0);
@@ -449,7 +449,7 @@ const int PropCount = 2;
                 NumberHandling = default,
                 PropertyName = "File",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.LoggingSettings).GetProperty("File", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(global::Ixvidor.Logging.FileLoggingOptions), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Ixvidor.Logging.LoggingSettings).GetProperty("File", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(global::Ixvidor.Logging.FileLoggingOptions), types: global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
 
             properties[1] = JsonMetadataServices.CreatePropertyInfo<global::Ixvidor.Logging.FileLoggingOptions>(options, info1);
@@ -541,6 +541,8 @@ const int PropCount = 2;
         /// The default settings for this <see cref="JsonSerializerContext"/> instance.
         /// </summary>
         public static LoggingSettingsContext Default { get; } = new LoggingSettingsContext(new JsonSerializerOptions(s_defaultOptions));
+
+        public string SectionName => "Logging";
 
         /// <summary>
         /// Initializes a new instance of the <see cref="JsonSerializerContext"/> class.

@@ -1,0 +1,9 @@
+/*
+ * What BuildAsync loads.
+ */
+namespace Ixvidor.Core;
+
+public sealed class IxvidorAppOptions
+{
+    public List<IxvidorModule> Modules { get; } = [];
+}

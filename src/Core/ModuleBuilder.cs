@@ -1,0 +1,18 @@
+/*
+ * Collects the settings contexts a module declares, so the app can register their sections.
+ */
+using Confio;
+
+namespace Ixvidor.Core;
+
+public sealed class ModuleBuilder
+{
+    internal List<ISettingsContext> SettingsContexts { get; } = [];
+
+    public ModuleBuilder AddSettings(ISettingsContext context)
+    {
+        ArgumentNullException.ThrowIfNull(context);
+        SettingsContexts.Add(context);
+        return this;
+    }
+}
