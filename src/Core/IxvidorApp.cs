@@ -19,7 +19,6 @@ public sealed class IxvidorApp(string[] args)
 
     public Task<IHost> BuildAsync(Action<IxvidorAppOptions> configure)
     {
-        ArgumentNullException.ThrowIfNull(configure);
         var options = new IxvidorAppOptions();
         configure(options);
 

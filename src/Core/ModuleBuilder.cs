@@ -9,10 +9,5 @@ public sealed class ModuleBuilder
 {
     internal List<ISettingsContext> SettingsContexts { get; } = [];
 
-    public ModuleBuilder AddSettings(ISettingsContext context)
-    {
-        ArgumentNullException.ThrowIfNull(context);
-        SettingsContexts.Add(context);
-        return this;
-    }
+    public void AddSettings(ISettingsContext context) => SettingsContexts.Add(context);
 }

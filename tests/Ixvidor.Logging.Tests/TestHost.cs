@@ -33,8 +33,8 @@ internal sealed class TestHost : IDisposable
     /// <summary>
     /// Reads every log file the host wrote, in name order.
     /// </summary>
-    public string ReadLogs(string? directory = null) => string.Concat(
-        Directory.GetFiles(directory ?? LogDirectory).Order().Select(File.ReadAllText));
+    public string ReadLogs() => string.Concat(
+        Directory.GetFiles(LogDirectory).Order().Select(File.ReadAllText));
 
     /// <summary>
     /// Puts a file where the log directory should be, so the default file sink fails, then builds
