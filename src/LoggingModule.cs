@@ -70,18 +70,18 @@ public sealed class LoggingModule : IxvidorModule
         // Finds the last step that replaces defaults. Example: with steps A, R, B and only R
         // replacing, the index is 1, so defaults and A are skipped and R then B run. With no
         // replacing step the index is -1, and defaults run before all steps.
-        var firstDefaultIndex = Array.FindLastIndex(steps, step => step.ReplaceDefaults);
+        var lastReplacingStepIndex = Array.FindLastIndex(steps, step => step.ReplaceDefaults);
         // Serilog passes every level, leaving filtering to LoggerFilterOptions.
         var configuration = new LoggerConfiguration().MinimumLevel.Verbose();
         (string Path, RollingInterval RollingInterval)? writtenFile = null;
         try
         {
-            if (firstDefaultIndex < 0)
+            if (lastReplacingStepIndex < 0)
             {
                 writtenFile = ConfigureDefaults(services, configuration);
             }
 
-            for (var index = Math.Max(firstDefaultIndex, 0); index < steps.Length; index++)
+            for (var index = Math.Max(lastReplacingStepIndex, 0); index < steps.Length; index++)
             {
                 steps[index].Configure(services, configuration);
             }
