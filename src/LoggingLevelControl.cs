@@ -51,7 +51,7 @@ public sealed class LoggingLevelControl
             throw new ArgumentOutOfRangeException(nameof(level), level, "The logging level is not defined.");
         }
 
-        Change((LogLevel?)level);
+        Change(level);
     }
 
     /// <summary>

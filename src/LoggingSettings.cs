@@ -28,7 +28,7 @@ public sealed class LoggingSettings : IValidatableSettings
 
     public Dictionary<string, LogLevel> LogLevel
     {
-        get => _logLevel!;
+        get => _logLevel;
         // Copies the assigned map so lookups stay case-insensitive whatever comparer the incoming
         // dictionary used. Keys that differ only by case, such as Default and default, make the
         // copy throw ArgumentException.
